@@ -1,0 +1,11 @@
+using UIWidgets;
+
+namespace Issues.Widgets
+{
+	/// <summary>
+	/// TreeView.
+	/// </summary>
+	public class TreeViewAnimal : TreeViewCustom<TreeViewComponentAnimal, Animal>
+	{
+	}
+}

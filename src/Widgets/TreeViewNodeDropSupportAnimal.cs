@@ -1,0 +1,13 @@
+using UIWidgets;
+using UnityEngine;
+
+namespace Issues.Widgets
+{
+	/// <summary>
+	/// TreeView drop support.
+	/// </summary>
+	[RequireComponent(typeof(TreeViewComponentAnimal))]
+	public class TreeViewNodeDropSupportAnimal : TreeViewCustomNodeDropSupport<TreeViewAnimal, TreeViewComponentAnimal, Animal>
+	{
+	}
+}
