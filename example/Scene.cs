@@ -123,7 +123,7 @@ namespace Example
 					Show(words[1]);
 					return;
 				case "type":
-					lists[words[1]].GetComponent<AutocompleteAnimal>().TextChanged(command.Substring(words[0].Length + words[1].Length + 2));
+					lists[words[1]].GetComponent<AutocompleteAnimal>().TextChanged(string.Join(" ", words.Skip(2)));
 					Show(words[1]);
 					return;
 				case "pick-list":
