@@ -294,14 +294,22 @@ namespace Example
 
 		void Select(string widget, int index)
 		{
-			if (widget == "tree" || (widget == "picker" && treePicker != null))
+			if (Tree(widget) != null)
 			{
-				(widget == "tree" ? Animals.TreeView : treePicker.TreeView).Select(index);
+				Tree(widget).Select(index);
 			}
 			else
 			{
 				lists[widget].Select(index);
 			}
+		}
+
+		/// <summary>
+		/// The tree that widget names: the tree, or the picker when the last one opened shows a tree.
+		/// </summary>
+		TreeViewAnimal Tree(string widget)
+		{
+			return widget == "tree" ? Animals.TreeView : widget == "picker" && treePicker != null ? treePicker.TreeView : null;
 		}
 
 		void Drag<T>(DragSupport<T> support, GameObject target)
@@ -320,10 +328,8 @@ namespace Example
 					Rows(floats, x => $"{x.Text.text} (height {x.LayoutElement.preferredHeight})");
 					return;
 				case "tree":
-					Rows(Animals.TreeView, x => new string(' ', 2 * x.Depth) + Texts(x.Name, x.Weight, x.Age));
-					return;
 				case "picker" when treePicker != null:
-					Rows(treePicker.TreeView, x => new string(' ', 2 * x.Depth) + Texts(x.Name, x.Weight, x.Age));
+					Rows(Tree(widget), x => new string(' ', 2 * x.Depth) + Texts(x.Name, x.Weight, x.Age));
 					return;
 				case "graph":
 					Rows(Animals.TreeGraph, x => Texts(x.Name, x.Weight, x.Age));
