@@ -54,7 +54,10 @@ namespace Tests
 			Assert.Equal("Item 0: 772.22 (height 772.22)", rows[0]);
 			Assert.All(rows, x => Assert.EndsWith("(height " + x.Split(": ")[1].Split(' ')[0] + ")", x));
 
+			var changes = 0;
+			UnityEngine.Object.FindObjectsOfType<Issues.ListViewFloat>().Last().DataSource.OnChange += () => changes++;
 			Commands.Run(scene, "insert");
+			Assert.Equal(1, changes);
 			rows = Commands.Rows(scene, "insert");
 			Assert.Equal(55, rows.Length);
 			Assert.Equal(new[] { "Item 0: 311 (height 311)", "Item 1: 211 (height 211)", "Item 2: 111 (height 111)", "Item 3: 300 (height 300)" }, rows.Take(4));
