@@ -188,11 +188,13 @@ namespace UIWidgets
 	}
 
 	/// <summary>
-	/// Shows one row for each node of Nodes, depth first; a change of any node list shows them again.
+	/// Shows one row for each node of Nodes, depth first; a change of any node list on view shows them again.
 	/// </summary>
 	public abstract class TreeBase<TComponent, TItem> : ListViewBase<TComponent>
 		where TComponent : ListViewItem
 	{
+		readonly List<ObservableList<TreeNode<TItem>>> observed = new List<ObservableList<TreeNode<TItem>>>();
+
 		ObservableList<TreeNode<TItem>> nodes;
 
 		public ObservableList<TreeNode<TItem>> Nodes
@@ -207,6 +209,8 @@ namespace UIWidgets
 
 		void UpdateView()
 		{
+			observed.ForEach(x => x.OnChange -= UpdateView);
+			observed.Clear();
 			var flat = new List<(TreeNode<TItem> Node, int Depth)>();
 			Flatten(Nodes, 0, flat);
 			ShowRows(flat.Count, (row, i) => SetData(row, flat[i].Node, flat[i].Depth));
@@ -214,8 +218,8 @@ namespace UIWidgets
 
 		void Flatten(ObservableList<TreeNode<TItem>> list, int depth, List<(TreeNode<TItem>, int)> flat)
 		{
-			list.OnChange -= UpdateView;
 			list.OnChange += UpdateView;
+			observed.Add(list);
 			foreach (var node in list)
 			{
 				flat.Add((node, depth));
