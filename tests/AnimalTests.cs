@@ -73,6 +73,10 @@ namespace Tests
 			Assert.Equal(310, rows.Length);
 			Assert.Equal(new[] { "Node 0", "  Node 0.0", "    Node 0.0.0", "    Node 0.0.1" }, rows.Take(4).Select(Name));
 			Assert.Equal("  Node 9.4", Name(rows[304]));
+			var row = scene.Animals.TreeView.Components[0];
+			row.SetData(null, 0);
+			Assert.Null(row.Item);
+			Assert.Equal("Node 0", row.Name.text);
 		}
 
 		[Fact]

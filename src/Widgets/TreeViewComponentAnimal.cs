@@ -89,8 +89,12 @@ namespace Issues.Widgets
 		/// </summary>
 		protected virtual void UpdateView()
 		{
-			// Item must be non-null whenever any text field is set, because its fields are read
-			// directly.
+			// With no item, the texts keep their previous values.
+			if (Item == null)
+			{
+				return;
+			}
+
 			if (Name != null)
 			{
 				Name.text = Item.Name;
