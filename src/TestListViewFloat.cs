@@ -71,7 +71,7 @@ namespace Issues
 		/// <summary>
 		/// Offset added to the heights of inserted items. It grows by 11 after each batch.
 		/// </summary>
-		int i;
+		int offset;
 
 		public void Insert()
 		{
@@ -85,12 +85,12 @@ namespace Issues
 			// Groups the three inserts into one update, which ends when the updater is disposed.
 			using (var updater = ListViewFloat.DataSource.BeginUpdate())
 			{
-				// Each insert goes to index 0, so a batch ends up ordered 300+i, 200+i, 100+i. The
-				// first batch gives 300, 200, 100 and the second gives 311, 211, 111.
-				ListViewFloat.DataSource.Insert(0, new ListViewFloatFloatItem(100 + i));
-				ListViewFloat.DataSource.Insert(0, new ListViewFloatFloatItem(200 + i));
-				ListViewFloat.DataSource.Insert(0, new ListViewFloatFloatItem(300 + i));
-				i += 11;
+				// Each insert goes to index 0, so a batch ends up ordered 300+offset, 200+offset,
+				// 100+offset. The first batch gives 300, 200, 100 and the second gives 311, 211, 111.
+				ListViewFloat.DataSource.Insert(0, new ListViewFloatFloatItem(100 + offset));
+				ListViewFloat.DataSource.Insert(0, new ListViewFloatFloatItem(200 + offset));
+				ListViewFloat.DataSource.Insert(0, new ListViewFloatFloatItem(300 + offset));
+				offset += 11;
 			}
 		}
 	}
